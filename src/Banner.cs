@@ -103,6 +103,7 @@ public class Banner : MonoBehaviour
         if(interstitialAd != null) {
             interstitialAd.Dispose();
         }
+        admob.Admob.Instance().interstitialEventHandler-=onInterstitialEvent;
     }
 
     public void RequestInterstitialChain()
@@ -125,8 +126,8 @@ public class Banner : MonoBehaviour
         interstitialAd.InterstitialAdDidFailWithError = (delegate(string error) {
             Debug.Log("Interstitial ad failed to load with error: " + error);
 			Debug.Log("Trying to load admob...");
-			// Each failure adds the handler again, so repeated failures make AdMob events call
-			// onInterstitialEvent more than once.
+			// Removed first so that repeated failures leave the handler added once.
+			admob.Admob.Instance().interstitialEventHandler-=onInterstitialEvent;
 			admob.Admob.Instance().interstitialEventHandler+=onInterstitialEvent;
         });
         interstitialAd.InterstitialAdWillLogImpression = (delegate() {

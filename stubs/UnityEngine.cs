@@ -248,6 +248,7 @@ namespace UnityEngine
 	public class WWW
 	{
 		public readonly byte[] bytes = new byte[0];
+		public readonly string error;
 
 		public WWW(string url)
 		{
@@ -259,7 +260,8 @@ namespace UnityEngine
 				}
 				catch (Exception e)
 				{
-					Debug.Log("WWW: " + url + " failed: " + e.GetBaseException().Message);
+					error = e.GetBaseException().Message;
+					Debug.Log("WWW: " + url + " failed: " + error);
 				}
 			}
 		}

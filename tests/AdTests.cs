@@ -58,6 +58,18 @@ public class AdTests : HostTest
 		Find("Ads").SendMessage("ShowInterstitialChain");
 		Assert.Equal(1, Count(Admob.log, "interstitial shown"));
 		Assert.Equal(2, Count(AdSettings.log, "interstitial shown"));
+
+		// After failures, an AdMob event reaches the Banner of the scene on screen, once.
+		AdSettings.hasFill = Admob.hasFill = false;
+		Program.Load(3);
+		Admob.Instance().loadInterstitial();
+		Program.Load(0);
+		TextWriter standard = Console.Out;
+		StringWriter output = new StringWriter();
+		Console.SetOut(output);
+		Admob.Instance().loadInterstitial();
+		Console.SetOut(standard);
+		Assert.Single(output.ToString().Split('\n'), line => line.StartsWith("handler onAdmobEvent"));
 	}
 
 	[Fact]
