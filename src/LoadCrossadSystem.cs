@@ -24,7 +24,7 @@ public int sceneNumber;
 /// <summary>
 /// All three flags start false, so nothing happens until the file sets them.
 /// </summary>
-bool splashhinter; //Means it is allow to load the game after x seconds?
+bool splashinter; //Means it is allow to load the game after x seconds?
 
 bool splashicons; //Means it is allow to show the apps icons?
 
@@ -119,7 +119,7 @@ void OnMouseDown()
     getDataWithGenericInfo(www.text);
     getDataWithSpecificInfo(www.text);
     // The scene switch is done only once per run, using the shared interstitialShown flag.
-    if(!GlobalStateData.Instance.interstitialShown && splashhinter)
+    if(!GlobalStateData.Instance.interstitialShown && splashinter)
     {
         SceneManager.LoadScene(sceneNumber);
         GlobalStateData.Instance.interstitialShown = true;
@@ -220,7 +220,7 @@ void getDataWithGenericInfo(string file)
     			if(firstPartSplit.Length == 2)
     			{
     				//Possible the file is OK
-    				splashhinter = str2bool(firstPartSplit[1]);
+    				splashinter = str2bool(firstPartSplit[1]);
     			}
     			if(secondPartSplit.Length == 2)
     			{
@@ -232,12 +232,12 @@ void getDataWithGenericInfo(string file)
     				//Possible the file is OK
     				exiticons = str2bool(thirdPartSplit[1]);
     			}
-    			Debug.Log("splashinter " + splashhinter+ "-splashicon " + splashicons + "-exiticons" + exiticons);
+    			Debug.Log("splashinter " + splashinter+ "-splashicon " + splashicons + "-exiticons" + exiticons);
     			}
     			else
     			{
     				//The file is not ok
-    				splashhinter = false;
+    				splashinter = false;
     				splashicons = false;
     				exiticons = false;
     			}
