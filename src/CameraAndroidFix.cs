@@ -12,8 +12,8 @@ void Start()
 			// 1080x2160 screen, scaleheight = 0.5/0.5625 ≈ 0.889, so bars of about 0.056 go above
 			// and below.
 			float targetaspect = 9.0f / 16.0f; // aspect ratio 9:16
-			float cameraWidth = (float)Screen.width / (float)Screen.height;
-			float scaleheight = cameraWidth / targetaspect;
+			float screenaspect = (float)Screen.width / (float)Screen.height;
+			float scaleheight = screenaspect / targetaspect;
 			
 			Camera camera = GetComponent<Camera>();
 
